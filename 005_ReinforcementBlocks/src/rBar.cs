@@ -287,8 +287,8 @@ namespace ReinforcementBlocks
         }
         public void SetFO(BendingOption bendingOption)
         {
-            // isStirrup is cleared first so that every option except stirrup gives a plain bar.
-            // Only the stirrup branch switches FO to the hook-diameter rule.
+            // isStirrup is cleared first so that every option except fiHook gives a plain bar.
+            // Only the fiHook branch switches FO to the hook-diameter rule.
             isStirrup = false;
             if (bendingOption == BendingOption.fi10)
                 FO = diameter * 10;
@@ -296,7 +296,7 @@ namespace ReinforcementBlocks
                 FO = diameter * 15;
             else if (bendingOption == BendingOption.fi20)
                 FO = diameter * 20;
-            else if (bendingOption == BendingOption.stirrup)
+            else if (bendingOption == BendingOption.fiHook)
             {
                 FO = hookDiameter();
                 isStirrup = true;

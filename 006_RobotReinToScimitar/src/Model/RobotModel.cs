@@ -133,7 +133,7 @@ namespace RobotReinToScimitar.Model
                 return true;
             }
 
-            if (typ == roboSelectionMode.nody)
+            if (typ == roboSelectionMode.wezly)
                 RoboSelection = Structure.Selections.Get(RobotOM.IRobotObjectType.I_OT_NODE);
             if (typ == roboSelectionMode.prety)
                 RoboSelection = Structure.Selections.Get(RobotOM.IRobotObjectType.I_OT_BAR);

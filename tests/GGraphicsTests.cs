@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using GGraphics;
@@ -11,6 +12,7 @@ public class GGraphicsTests
         var nodes = new List<SNode> { new SNode { nr = 3, X = 1 }, new SNode { nr = 1, X = 9 }, new SNode { nr = 2 } };
         nodes.Sort();
         Assert.Equal(new[] { 1, 2, 3 }, nodes.Select(n => n.nr));
+        Assert.Throws<ArgumentException>(() => nodes[0].CompareTo("x"));
     }
 
     [Fact]

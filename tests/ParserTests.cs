@@ -26,6 +26,17 @@ public class ParserTests
         Assert.Equal(Expected, stat);
     }
 
+    [Theory]
+    [InlineData("1xx5", new[] { 1, 2, 3, 4, 5 })]
+    [InlineData("5A1", new int[0])]
+    [InlineData("1A10K0", new int[0])]
+    public void ParseRules(string text, int[] expected)
+    {
+        var list = new List<int>();
+        new ScanToArray().ParseToList(text, ref list);
+        Assert.Equal(expected, list);
+    }
+
     [Fact]
     public void OldParserOpensRangeWithDoubledLetter()
     {
@@ -44,10 +55,21 @@ public class ParserTests
     }
 
     [Theory]
+    [InlineData(new[] { 5, 2 }, "5 2")]
+    [InlineData(new[] { 7, 6, 4 }, "4 6-7")]
+    [InlineData(new[] { 5, 3, 1 }, "1 3 5")]
+    public void ListToStringRunRules(int[] values, string expected)
+    {
+        var list = new List<int>(values);
+        Assert.Equal(expected, new ScanToArray().ListToString(ref list, "-"));
+    }
+
+    [Theory]
     [InlineData("Replace", "4 5 6 7")]
     [InlineData("Plus", "1 2 3 4 5 6 7")]
     [InlineData("Minus", "1 2 3")]
     [InlineData("Toggle", "1 2 3 6 7")]
+    [InlineData("Other", "1 2 3 4 5")]
     public void AddToListCombinesTwoLists(string param, string expected)
     {
         Assert.Equal(expected, new ScanToArray().AddToList("1A5", "4A7", param));

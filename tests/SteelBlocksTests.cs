@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using SteelBlocks;
 using Xunit;
 
@@ -40,5 +43,17 @@ public class SteelBlocksTests
         Assert.Equal(1, el.Profiles[1].count);
         Assert.False(el.IsOnList(5, 2));
         Assert.False(el.IsOnList(5));
+    }
+
+    [Fact]
+    public void ProfilesAndElementsOrder()
+    {
+        var profiles = new List<sProfile> { new sProfile { nr = 3 }, new sProfile { nr = 1 } };
+        var elements = new List<sElement> { new sElement { name = "B" }, new sElement { name = "A" } };
+        profiles.Sort();
+        elements.Sort();
+        Assert.Equal(new[] { 1, 3 }, profiles.Select(p => p.nr));
+        Assert.Equal(new[] { "A", "B" }, elements.Select(e => e.name));
+        Assert.Throws<ArgumentException>(() => new sProfile().CompareTo("x"));
     }
 }

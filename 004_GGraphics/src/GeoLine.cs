@@ -56,6 +56,8 @@ namespace GGraphics
         {
             this.WP = p1;
             this.WK = p2;
+            this.p1 = new Point(p1.X, p1.Y);
+            this.p2 = new Point(p2.X, p2.Y);
             this.Color = Color;
             calcAB();
         }

@@ -52,14 +52,9 @@ namespace GGraphics
             calcAB();
         }
 
-        public GeoLine(Point3D p1, Point3D p2, int Color)
+        public GeoLine(Point3D p1, Point3D p2, int Color) : this(p1, p2)
         {
-            this.WP = p1;
-            this.WK = p2;
-            this.p1 = new Point(p1.X, p1.Y);
-            this.p2 = new Point(p2.X, p2.Y);
             this.Color = Color;
-            calcAB();
         }
 
         public GeoLine   (Point p1, Point p2)

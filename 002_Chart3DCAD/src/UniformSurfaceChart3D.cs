@@ -138,7 +138,7 @@ namespace Chart3DCAD
       SetPoint(vert + 5, startShifted, color);
       SetPoint(vert + 6, start, color);
       SetPoint(vert + 7, end, color);
-      SetPoint(vert + 8, startShifted2, color);
+      SetPoint(vert + 8, endShifted2, color);
       SetPoint(vert + 9, start, color);
       SetPoint(vert + 10, endShifted2, color);
       SetPoint(vert + 11, startShifted2, color);

@@ -34,7 +34,7 @@ namespace Parser
             // input is still flushed into the list by the non-letter branch.
             string parse = edit + " ";
 
-            if (string.IsNullOrEmpty(parse) == true) isEmpty = true;
+            if (string.IsNullOrEmpty(edit) == true) isEmpty = true;
 
             foreach (char a in parse)
             {
@@ -209,7 +209,7 @@ namespace Parser
             string parse = edit + " ";
 
 
-            if (string.IsNullOrEmpty(parse) == true) isEmpty = true;
+            if (string.IsNullOrEmpty(edit) == true) isEmpty = true;
             foreach (char x in parse)
             {
                 //check once per char, see if char is a digit
@@ -349,7 +349,7 @@ namespace Parser
             string parse = edit + " ";
 
 
-            if (string.IsNullOrEmpty(parse) == true) isEmpty = true;
+            if (string.IsNullOrEmpty(edit) == true) isEmpty = true;
 
             foreach (char a in parse)
             {                
@@ -674,9 +674,7 @@ namespace Parser
             string parse = edit + " ";
 
 
-            // The appended space means parse is never null or empty, so isEmpty stays false for
-            // any input.
-            if (string.IsNullOrEmpty(parse) == true) isEmpty = true;
+            if (string.IsNullOrEmpty(edit) == true) isEmpty = true;
 
             foreach (char a in parse)
             {

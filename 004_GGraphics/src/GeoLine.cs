@@ -65,7 +65,8 @@ namespace GGraphics
         }
 
         /// <summary>
-        /// Uses the cached a and b, so it goes stale if p1 or p2 change after construction.
+        /// Uses the cached a and b, so it goes stale if p1 or p2 change outside the constructors
+        /// and Load.
         /// </summary>
         public double Y (double x)
         {
@@ -175,6 +176,7 @@ namespace GGraphics
                 this.arc2dStartAngle = reader.ReadDouble();
                 this.arc2dEndAngle = reader.ReadDouble();
             }
+            calcAB();
         }
     
         /// <summary>

@@ -362,7 +362,7 @@ namespace ReinforcementBlocks
                     B = Math.Round((dimension - Math.Sqrt(A * A - D * D) - Math.Sqrt(C * C - E * E)) / 10) * 10;
                     break;
                 case 26:
-                    B = Math.Round((dimension - C - Math.Sqrt(B * B - D * D)) / 10) * 10;
+                    A = Math.Round((dimension - C - Math.Sqrt(B * B - D * D)) / 10) * 10;
                     break;
                 case 31:
                     A = dimension;
@@ -408,7 +408,8 @@ namespace ReinforcementBlocks
 
         public double GetMaxRebarDimension(int maxSize = 12000)
         {
-            double dim = maxSize * unitFactor;
+            maxSize = (int)(maxSize * unitFactor);
+            double dim = maxSize;
             switch (codeIndex)
             {
                 case 0:
@@ -794,7 +795,7 @@ namespace ReinforcementBlocks
         {
             double a = (p2.Y - p1.Y) / (p2.X - p1.X);
             double b = p1.Y - p1.X * a;
-            return Math.Abs(-p3.Y + a * p3.X + b) / Math.Sqrt(a * a + b * b);
+            return Math.Abs(-p3.Y + a * p3.X + b) / Math.Sqrt(a * a + 1);
         }
         public void SetAngle(Point p1, Point p2)
         {
@@ -1302,11 +1303,11 @@ namespace ReinforcementBlocks
         }
         public int LoopHook()
         {
-            // TryGetValue sets result to the table value when diameter is listed, which is then
-            // scaled by unitFactor and truncated to int.
+            // A listed diameter takes the table value, scaled by unitFactor and truncated to int;
+            // any other keeps the 600 default.
             int result = (int)(600 * unitFactor);
-            if (LoopHooks.TryGetValue(this.diameter, out result))
-                result = (int)(result * unitFactor);
+            if (LoopHooks.TryGetValue(this.diameter, out int tableValue))
+                result = (int)(tableValue * unitFactor);
             return result;
         }
         /// <summary>
@@ -1322,26 +1323,26 @@ namespace ReinforcementBlocks
             // The bs standard uses the Hooks_BS table; every other standard uses Hooks.
             if (Standard == standard.bs)
             {
-                if (Hooks_BS.TryGetValue(this.diameter, out result))
-                    result = (int)(result * unitFactor);
+                if (Hooks_BS.TryGetValue(this.diameter, out int bsValue))
+                    result = (int)(bsValue * unitFactor);
             }
-            else if (Hooks.TryGetValue(this.diameter, out result))
-                result = (int)(result * unitFactor);
+            else if (Hooks.TryGetValue(this.diameter, out int tableValue))
+                result = (int)(tableValue * unitFactor);
             return result;
         }
         public string PL()
         {
             int result = (int)(600 * unitFactor);
-            if (PL150.TryGetValue(this.diameter, out result))
-                result = (int)(result * unitFactor);
+            if (PL150.TryGetValue(this.diameter, out int tableValue))
+                result = (int)(tableValue * unitFactor);
             // The table value is scaled and truncated to int before it becomes text.
             return result.ToString();
         }
         public string PG()
         {
             int result = (int)(120 * unitFactor);
-            if (PG150.TryGetValue(this.diameter, out result))
-                result = (int)(result * unitFactor);
+            if (PG150.TryGetValue(this.diameter, out int tableValue))
+                result = (int)(tableValue * unitFactor);
             return result.ToString();
         }
         public double ZakladEU()
@@ -1357,8 +1358,8 @@ namespace ReinforcementBlocks
             if (bAnchor)
             {
                 int val = (int)(600 * unitFactor);
-                if (Bet.TryGetValue(this.diameter, out val))
-                    val = (int)(val * unitFactor);
+                if (Bet.TryGetValue(this.diameter, out int tableValue))
+                    val = (int)(tableValue * unitFactor);
                 return val;
             }
             // Only reached when bAnchor is off. Listed ejg diameters use fixed values; any other
@@ -1407,11 +1408,12 @@ namespace ReinforcementBlocks
             if (Standard == standard.user)
             {
                 int val = (int)(600 * unitFactor);
-                if (BetC.TryGetValue(this.diameter, out val))
-                    val = (int)(val * unitFactor);
+                if (BetC.TryGetValue(this.diameter, out int tableValue))
+                    val = (int)(tableValue * unitFactor);
+                return val;
             }
-            // The result is always 1.5 x ZakladEU, whatever the standard. Example: diameter 12
-            // gives 540 * 1.5 = 810 * unitFactor.
+            // Every other standard gives 1.5 x ZakladEU. Example: diameter 12 gives 540 * 1.5 =
+            // 810 * unitFactor.
             return ZakladEU() * 1.5;
         }
         public double Przesuniecie()
@@ -1518,7 +1520,8 @@ namespace ReinforcementBlocks
                 case 23:
                     if (dlMethod == lenghtCalcMethod.BS)
                         dl = A + B + C - FO - 2 * diameter * unitFactor;
-                    dl = A + B + C;
+                    else
+                        dl = A + B + C;
                     break;
                 case 24:
                     dl = A + B + C;

@@ -148,14 +148,14 @@ namespace SteelSection
       SQLiteDataAdapter m_oDataAdapter = null;
       DataSet m_oDataSet = null;
       DataTable m_oDataTable = null;
-      SQLiteConnection oConnection = new SQLiteConnection(sConnection);
-      SQLiteCommand oCommand = oConnection.CreateCommand();
+      using SQLiteConnection oConnection = new SQLiteConnection(sConnection);
+      using SQLiteCommand oCommand = oConnection.CreateCommand();
       // The family is bound as a parameter while the table is quoted, so both accept arbitrary
       // text; the NAME column must exist.
       oCommand.CommandText = "SELECT * FROM " + QuoteIdentifier(table) + " WHERE NAME=@family";
       oCommand.Parameters.AddWithValue("@family", family);
       m_oDataAdapter = new SQLiteDataAdapter(oCommand);
-      SQLiteCommandBuilder m_oCommandBuilder = new SQLiteCommandBuilder(m_oDataAdapter);
+      using SQLiteCommandBuilder m_oCommandBuilder = new SQLiteCommandBuilder(m_oDataAdapter);
       m_oDataSet = new DataSet();
       m_oDataAdapter.Fill(m_oDataSet);
       m_oDataTable = m_oDataSet.Tables[0];

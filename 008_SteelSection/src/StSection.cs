@@ -343,8 +343,8 @@ namespace SteelSection
     public bool GetDT()
     {
       bool bRetVal = false;
-      SQLiteConnection oConnection = new SQLiteConnection(DataBase.sConnection);
-      SQLiteCommand oCommand = oConnection.CreateCommand();
+      using SQLiteConnection oConnection = new SQLiteConnection(DataBase.sConnection);
+      using SQLiteCommand oCommand = oConnection.CreateCommand();
       oCommand.CommandText = "SELECT * FROM " + DataBase.QuoteIdentifier(this.table);
       m_oDataAdapter = new SQLiteDataAdapter(oCommand.CommandText, oConnection);
       SQLiteCommandBuilder m_oCommandBuilder = new SQLiteCommandBuilder(m_oDataAdapter);

@@ -76,10 +76,9 @@ namespace RobotOM
     public interface IRobotObjPart
     {
         object ModelPoints { get; }
-        IRobotDataCollection DefPoints { get; }
     }
 
-    public interface RobotGeoPoint3DCollection { object Get(int index); }
+    public interface RobotGeoPoint3DCollection { int Count { get; } object Get(int index); }
     public interface RobotGeoPoint3D { double X { get; } double Y { get; } double Z { get; } }
 
     public interface IRobotResultServer

@@ -182,9 +182,8 @@ namespace RobotReinToScimitar.Model
                 scpanel.Nr = panel.Number;
                 var roboPoints = (RobotOM.RobotGeoPoint3DCollection) panel.Main.ModelPoints;
 
-                // The count comes from DefPoints while the points are read from ModelPoints, so
-                // both collections must have matching lengths or Get will fail.
-                var roboPointsCount = panel.Main.DefPoints.Count;
+                // The count comes from ModelPoints, the collection the points are read from.
+                var roboPointsCount = roboPoints.Count;
                 // This instance is replaced by the first Get in the loop below; it only gives the
                 // variable an initial value.
                 var roboPoint = (RobotOM.RobotGeoPoint3D) Activator.CreateInstance(Type
@@ -387,6 +386,7 @@ namespace RobotReinToScimitar.Model
                 // Results.Any works as a cursor: setting Bar, CalcPoint and ResultId selects which
                 // value ResultValue returns next.
                 app.Project.Structure.Results.Any.Bar = n;
+                app.Project.Structure.Results.Any.ResultId = res;
                 if (app.Project.Structure.Results.Any.Available)
                 {
                     for (var j = 1; j <= 7; j++) //reaktancje i napr w probkowanych punktach

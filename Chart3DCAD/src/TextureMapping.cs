@@ -41,12 +41,12 @@ namespace Chart3DCAD
                             // / 4 and a 16-wide column block j % 4, and blue level k picks the
                             // column inside that block. Since 16 × 16 × 16 = 4096 = 64 × 64, every
                             // pixel is written exactly once.
-                            int ss = (j % 4) * 16 + k;
-                            int ss1 = i * 4 + j / 4;
+                            int column = (j % 4) * 16 + k;
+                            int row = i * 4 + j / 4;
 
-                            *(pBuffer + ss1 * stride + ss * 3) = (byte)(k * 17);
-                            *(pBuffer + ss1 * stride + ss * 3 + 1) = (byte)(j * 17);
-                            *(pBuffer + ss1 * stride + ss * 3 + 2) = (byte)(i * 17);
+                            *(pBuffer + row * stride + column * 3) = (byte)(k * 17);
+                            *(pBuffer + row * stride + column * 3 + 1) = (byte)(j * 17);
+                            *(pBuffer + row * stride + column * 3 + 2) = (byte)(i * 17);
                         }
             }
             // Marking the whole bitmap dirty makes Unlock publish every written pixel.
@@ -83,9 +83,9 @@ namespace Chart3DCAD
                         // Pixels are numbered row by row from 0 to 4095 and scaled to 0..1, so the
                         // texture is the PseudoColor ramp read left to right, top to bottom. Each
                         // of the 24 bands covers about 170.7 pixels, roughly 2.7 rows.
-                        int ss1 = i * 64 + j;
-                        double ss = (double)ss1 / 4095.0;
-                        Color c = PseudoColor(ss);
+                        int index = i * 64 + j;
+                        double value = index / 4095.0;
+                        Color c = PseudoColor(value);
                         *(pBuffer + i * stride + j * 3) = c.B;
                         *(pBuffer + i * stride + j * 3 + 1) = c.G;
                         *(pBuffer + i * stride + j * 3 + 2) = c.R;
@@ -111,9 +111,9 @@ namespace Chart3DCAD
             if (bPseudoColor)
             {
                 //假彩色
-                double R = (double)color.R;
-                double G = (double)color.G;
-                double B = (double)color.B;
+                double R = color.R;
+                double G = color.G;
+                double B = color.B;
                 double d = 0.0;
                 // These are exact matches against the 24 colours of PseudoColor(double). Any other
                 // colour, including the last band's (198, 3, 0), falls to the final else. Each d
@@ -147,30 +147,29 @@ namespace Chart3DCAD
                 // Example: d = 0.0375 gives index 153, which is row 2, column 25, point (0.390625,
                 // 0.03125). Texel 153 holds 153 / 4095 ≈ 0.0374, which is inside band 0. The point
                 // is the texel's top-left corner.
-                int ss = (int)(d * 4095.0);
-                if (ss < 0) ss = 0;
-                if (ss > 4095) ss = 4095;
+                int index = (int)(d * 4095.0);
+                if (index < 0) index = 0;
+                if (index > 4095) index = 4095;
                 // Inverts SetPseudoMaping's numbering, where row = index / 64 and column = index %
                 // 64.
-                int i1 = ss / 64;
-                int j1 = ss % 64;
-                double x = (double)j1;
-                double y = (double)i1;
+                int row = index / 64;
+                int column = index % 64;
+                double x = column;
+                double y = row;
                 return new Point(x / 64.0, y / 64.0);
             }
             else
             {
-                // The texture stores red by rows, so this local named G holds the red level, B the
-                // green level and R the blue level, matching SetRGBMaping's i, j and k. Integer
+                // The red, green and blue levels match SetRGBMaping's i, j and k. Integer
                 // division by 17 snaps each channel to 0..15: 0..16 give 0, 17..33 give 1, 255
                 // gives 15.
-                int G = color.R / 17;
-                int B = color.G / 17;
-                int R = color.B / 17;
-                int ss = (B % 4) * 16 + R;
-                int ss1 = G * 4 + B / 4;
-                double x = (double)ss;
-                double y = (double)ss1;
+                int red = color.R / 17;
+                int green = color.G / 17;
+                int blue = color.B / 17;
+                int column = (green % 4) * 16 + blue;
+                int row = red * 4 + green / 4;
+                double x = column;
+                double y = row;
                 // Dividing by 63 puts the last texel index at 1.0. Example: (255, 0, 0) gives
                 // column 0, row 60, point (0, 0.952).
                 return new Point(x / 63.0, y / 63.0);
@@ -181,9 +180,9 @@ namespace Chart3DCAD
             if (bPseudoColor)
             {
                 //假彩色
-                double R = (double)color.R / 255.0;
-                double G = (double)color.G / 255.0;
-                double B = (double)color.B / 255.0;
+                double R = color.R / 255.0;
+                double G = color.G / 255.0;
+                double B = color.B / 255.0;
                 double d = 0.0f;
                 // Inverts the linear segments of PseudoColorOrg by checking which channel
                 // dominates. Example: PseudoColorOrg(0.6) gives (102, 255, 0); R = 0.4 picks the
@@ -205,24 +204,24 @@ namespace Chart3DCAD
                 {
                     d = 0.75f + 0.25f * (1.0f - G);
                 }
-                int ss = (int)(d * 4095.0f);
-                if (ss < 0) ss = 0;
-                if (ss > 4095) ss = 4095;
-                int i1 = ss / 64;
-                int j1 = ss % 64;
-                double x = (double)j1;
-                double y = (double)i1;
+                int index = (int)(d * 4095.0f);
+                if (index < 0) index = 0;
+                if (index > 4095) index = 4095;
+                int row = index / 64;
+                int column = index % 64;
+                double x = column;
+                double y = row;
                 return new Point(x / 64.0f, y / 64.0f);
             }
             else
             {
-                int G = color.R / 17;
-                int B = color.G / 17;
-                int R = color.B / 17;
-                int ss = (B % 4) * 16 + R;
-                int ss1 = G * 4 + B / 4;
-                double x = (double)ss;
-                double y = (double)ss1;
+                int red = color.R / 17;
+                int green = color.G / 17;
+                int blue = color.B / 17;
+                int column = (green % 4) * 16 + blue;
+                int row = red * 4 + green / 4;
+                double x = column;
+                double y = row;
                 return new Point(x / 63.0f, y / 63.0f);
             }
         }

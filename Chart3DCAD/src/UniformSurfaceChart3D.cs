@@ -58,14 +58,11 @@ namespace Chart3DCAD
                                       Color color, double width)
     {
       Point3D startShifted, endShifted;
-      Vector3D normal = new Vector3D();
-      normal = CalculateNormal(start, end, vOrt);
-      startShifted = new Point3D();
+      Vector3D normal = CalculateNormal(start, end, vOrt);
       // The normal is not normalized, so the real ribbon width is width·|end-start|·|vOrt| for
       // perpendicular inputs; e.g. a segment of length 2 with unit vOrt gives an offset of
       // 2·width.
       startShifted = Vector3D.Add(width * normal, start);
-      endShifted = new Point3D();
       endShifted = Vector3D.Add(width * normal, end);
       start = Vector3D.Add(0.0005 * vOrt, start);
       end = Vector3D.Add(0.0005 * vOrt, end);
@@ -98,11 +95,8 @@ namespace Chart3DCAD
                                 Color color, double width)
     {
       Point3D startShifted, endShifted;
-      Vector3D normal = new Vector3D();
-      normal = CalculateNormal(start, end, vOrt);
-      startShifted = new Point3D();
+      Vector3D normal = CalculateNormal(start, end, vOrt);
       startShifted = Vector3D.Add(width * normal, start);
-      endShifted = new Point3D();
       endShifted = Vector3D.Add(width * normal, end);
       SetPoint(vert, start, color);
       SetPoint(vert + 1, end, color);
@@ -120,16 +114,11 @@ namespace Chart3DCAD
     public int SetLGraphLine3D(int vert, Point3D start, Point3D end, Vector3D vOrt,
                                       Color color, double width)
     {
-      Point3D startShifted = new Point3D();
-      startShifted = Vector3D.Add(width * vOrt, start);
-      Point3D endShifted = new Point3D();
-      endShifted = Vector3D.Add(width * vOrt, end);
-      Vector3D normal = new Vector3D();
-      normal = CalculateNormal(start, end, startShifted);
-      Point3D startShifted2 = new Point3D();
-      startShifted2 = Vector3D.Add(width * normal, startShifted);
-      Point3D endShifted2 = new Point3D();
-      endShifted2 = Vector3D.Add(width * normal, endShifted);
+      Point3D startShifted = Vector3D.Add(width * vOrt, start);
+      Point3D endShifted = Vector3D.Add(width * vOrt, end);
+      Vector3D normal = CalculateNormal(start, end, startShifted);
+      Point3D startShifted2 = Vector3D.Add(width * normal, startShifted);
+      Point3D endShifted2 = Vector3D.Add(width * normal, endShifted);
       SetPoint(vert, start, color);
       SetPoint(vert + 1, end, color);
       SetPoint(vert + 2, endShifted, color);
@@ -149,7 +138,7 @@ namespace Chart3DCAD
     {
       Vector3D normalPlus = new Vector3D();
       Vector3D normalMinus = new Vector3D();
-      Point3D pCenter = new System.Windows.Media.Media3D.Point3D((start.X + end.X) / 2.0,
+      Point3D pCenter = new Point3D((start.X + end.X) / 2.0,
             (start.Y + end.Y) / 2.0, (start.Z + end.Z) / 2.0);
       normalPlus = CalculateNormal(start, end, pCenter);
       normalPlus.Normalize();
@@ -158,19 +147,15 @@ namespace Chart3DCAD
 
       normalPlus = thickness1 * normalPlus;
 
-      Point3D startPlus = new Point3D();
-      startPlus = Vector3D.Add(normalPlus, start);
-      Point3D startMinus = new Point3D();
-      startMinus = Vector3D.Add(-1.0 * normalPlus, startPlus);
+      Point3D startPlus = Vector3D.Add(normalPlus, start);
+      Point3D startMinus = Vector3D.Add(-1.0 * normalPlus, startPlus);
 
       normalMinus = CalculateNormal(start, end, startPlus);
       normalMinus.Normalize();
       normalMinus = thickness2 * normalMinus;
 
-      Point3D endMinus = new Point3D();
-      endMinus = Vector3D.Add(-1.0 * normalMinus, startPlus);
-      Point3D endPlus = new Point3D();
-      endPlus = Vector3D.Add(normalMinus, startPlus);
+      Point3D endMinus = Vector3D.Add(-1.0 * normalMinus, startPlus);
+      Point3D endPlus = Vector3D.Add(normalMinus, startPlus);
     }
 
     /// <summary>
@@ -192,8 +177,7 @@ namespace Chart3DCAD
 
       normalWidth = thickness1 * normalWidth;
 
-      Point3D startPlus = new Point3D();
-      startPlus = Vector3D.Add(normalWidth, start);
+      Point3D startPlus = Vector3D.Add(normalWidth, start);
       normalHeight = CalculateNormal(start, end, startPlus);
       normalHeight.Normalize();
       normalHeight = thickness2 * normalHeight;
@@ -201,23 +185,16 @@ namespace Chart3DCAD
       // applied to end give the matching "2" corners.
       startPlus = Vector3D.Add(-1.0 * normalHeight, startPlus);
 
-      Point3D endMinus = new Point3D();
-      endMinus = Vector3D.Add(2.0 * normalHeight, startPlus);
-      Point3D startMinus = new Point3D();
-      startMinus = Vector3D.Add(-2.0 * normalWidth, endMinus);
-      Point3D endPlus = new Point3D();
-      endPlus = Vector3D.Add(-2.0 * normalWidth, startPlus);
+      Point3D endMinus = Vector3D.Add(2.0 * normalHeight, startPlus);
+      Point3D startMinus = Vector3D.Add(-2.0 * normalWidth, endMinus);
+      Point3D endPlus = Vector3D.Add(-2.0 * normalWidth, startPlus);
 
-      Point3D startPlus2 = new Point3D();
-      startPlus2 = Vector3D.Add(normalWidth, end);
+      Point3D startPlus2 = Vector3D.Add(normalWidth, end);
       startPlus2 = Vector3D.Add(-1.0 * normalHeight, startPlus2);
 
-      Point3D endMinus2 = new Point3D();
-      endMinus2 = Vector3D.Add(2.0 * normalHeight, startPlus2);
-      Point3D startMinus2 = new Point3D();
-      startMinus2 = Vector3D.Add(-2.0 * normalWidth, endMinus2);
-      Point3D endPlus2 = new Point3D();
-      endPlus2 = Vector3D.Add(-2.0 * normalWidth, startPlus2);
+      Point3D endMinus2 = Vector3D.Add(2.0 * normalHeight, startPlus2);
+      Point3D startMinus2 = Vector3D.Add(-2.0 * normalWidth, endMinus2);
+      Point3D endPlus2 = Vector3D.Add(-2.0 * normalWidth, startPlus2);
 
       SetPoint(vert, startPlus, color);
       SetPoint(vert + 1, startPlus2, color);
@@ -277,8 +254,7 @@ namespace Chart3DCAD
       mesh.SetSize(vertexNr, meshSize);
       for (int i = 0; i < vertexNr; i++)
       {
-        Vertex3D ver = new Vertex3D();
-        ver = m_vertices[i];
+        Vertex3D ver = m_vertices[i];
         // Each stored vertex is stamped with its own mesh index, which matches its slot because
         // points are copied one to one.
         m_vertices[i].nMinI = i;

@@ -117,7 +117,7 @@ namespace ReinforcementBlocks
         {
             // MemberwiseClone copies field by field, so the clone shares the same RebarCodes list
             // and brush objects as the original.
-            return this.MemberwiseClone() as rBar;
+            return this.MemberwiseClone();
         }
 
         public int Kod
@@ -259,7 +259,7 @@ namespace ReinforcementBlocks
                 // A new image is rendered on every read at scale 0.22, so binding to this property
                 // re-renders each time.
                 RebarShapeImage img = new RebarShapeImage(0.22);
-                return (BitmapImage)img.CreateImage(this, null);
+                return img.CreateImage(this, null);
             }
         }
         public void SwapHooks()

@@ -127,7 +127,7 @@ namespace GGraphics
             WP.Y = WK.Y;
             WP.Z = WK.Z;
 
-            p2.X = pb.X; p2.X = pb.X;
+            p2.X = pb.X;
             p2.Y = pb.Y;
             WK.X = pb.X;
             WK.Y = pb.Y;

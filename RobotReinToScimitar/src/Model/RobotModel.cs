@@ -128,8 +128,7 @@ namespace RobotReinToScimitar.Model
                 // ToText wraps the list with one leading and two trailing characters; only the
                 // inner text is kept. An empty selection returns false before the cut, so a string
                 // shorter than three characters is never sliced here.
-                var sx = s.Substring(1, s.Length - 3);
-                selection = sx;
+                selection = s.Substring(1, s.Length - 3);
                 return true;
             }
 
@@ -149,8 +148,7 @@ namespace RobotReinToScimitar.Model
             if (s2.Length == 0)
                 return false;
             // Same trimming as the outline case: drop the first character and the last two.
-            var sx2 = s2.Substring(1, s2.Length - 3);
-            selection = sx2;
+            selection = s2.Substring(1, s2.Length - 3);
             return true;
         }
 
@@ -184,13 +182,9 @@ namespace RobotReinToScimitar.Model
 
                 // The count comes from ModelPoints, the collection the points are read from.
                 var roboPointsCount = roboPoints.Count;
-                // This instance is replaced by the first Get in the loop below; it only gives the
-                // variable an initial value.
-                var roboPoint = (RobotOM.RobotGeoPoint3D) Activator.CreateInstance(Type
-                    .GetTypeFromCLSID(new Guid("5A3594B3-B23D-11D3-9975-0080C86BE4DF")));
                 for (var j = 1; j <= roboPointsCount; j++)
                 {
-                    roboPoint = (RobotOM.RobotGeoPoint3D) roboPoints.Get(j);
+                    var roboPoint = (RobotOM.RobotGeoPoint3D) roboPoints.Get(j);
                     scpanel.Points.Add(new Point3D {X = roboPoint.X, Y = roboPoint.Y, Z = roboPoint.Z});
                 }
 
@@ -230,7 +224,7 @@ namespace RobotReinToScimitar.Model
             {
                 type = app.Project.Structure.Results.Query(query, Rows);
 
-                var isRowentry = Rows.MoveFirst(); // move to first row
+                var isRowentry = Rows.MoveFirst(); // move to first rey
                 // loop through rows until all are visited 
                 while (isRowentry)
                 {
@@ -296,7 +290,7 @@ namespace RobotReinToScimitar.Model
                 {
                     type = app.Project.Structure.Results.Query(query, Rows);
 
-                    var isRowentry = Rows.MoveFirst(); // move to first row
+                    var isRowentry = Rows.MoveFirst(); // move to first rey
                                                        // loop through rows until all are visited 
                     while (isRowentry)
                     {

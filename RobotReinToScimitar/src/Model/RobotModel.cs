@@ -167,12 +167,12 @@ namespace RobotReinToScimitar.Model
             cas.AddText("1");
 
             r1.FromText(selection);
-            var panol = Structure.Objects.GetMany(r1);
+            var panelObjects = Structure.Objects.GetMany(r1);
             var fels = "";
 
-            for (var i = 1; i <= panol.Count; i++)
+            for (var i = 1; i <= panelObjects.Count; i++)
             {
-                var panel = (RobotOM.RobotObjObject) panol.Get(i);
+                var panel = (RobotOM.RobotObjObject) panelObjects.Get(i);
                 // Finite element lists of all panels are joined with spaces and parsed once after
                 // the loop.
                 fels += " " + panel.FiniteElems;
@@ -224,31 +224,31 @@ namespace RobotReinToScimitar.Model
             {
                 type = app.Project.Structure.Results.Query(query, Rows);
 
-                var isRowentry = Rows.MoveFirst(); // move to first rey
+                var isRowentry = Rows.MoveFirst(); // move to first row
                 // loop through rows until all are visited 
                 while (isRowentry)
                 {
-                    var rey = Rows.CurrentRow;
-                    var pnum = (double) rey.GetValue(1252);
+                    var row = Rows.CurrentRow;
+                    var pnum = (double) row.GetValue(1252);
                     var el = new CADConstruction.ScimitarCADElement {panel_num = Convert.ToInt32(pnum)};
 
                     // An element with no third node is skipped. A missing fourth node marks a
                     // triangle, which stores 0 in the last slot and sets ileNodes to 3.
-                    if (rey.IsAvailable(566))
+                    if (row.IsAvailable(566))
                     {
-                        if (rey.IsAvailable(567))
+                        if (row.IsAvailable(567))
                         {
-                            el.Nodes[0] = Convert.ToInt32(rey.GetValue(564));
-                            el.Nodes[1] = Convert.ToInt32(rey.GetValue(565));
-                            el.Nodes[2] = Convert.ToInt32(rey.GetValue(566));
-                            el.Nodes[3] = Convert.ToInt32(rey.GetValue(567));
+                            el.Nodes[0] = Convert.ToInt32(row.GetValue(564));
+                            el.Nodes[1] = Convert.ToInt32(row.GetValue(565));
+                            el.Nodes[2] = Convert.ToInt32(row.GetValue(566));
+                            el.Nodes[3] = Convert.ToInt32(row.GetValue(567));
                             el.ileNodes = 4;
                         }
                         else
                         {
-                            el.Nodes[0] = Convert.ToInt32(rey.GetValue(564));
-                            el.Nodes[1] = Convert.ToInt32(rey.GetValue(565));
-                            el.Nodes[2] = Convert.ToInt32(rey.GetValue(566));
+                            el.Nodes[0] = Convert.ToInt32(row.GetValue(564));
+                            el.Nodes[1] = Convert.ToInt32(row.GetValue(565));
+                            el.Nodes[2] = Convert.ToInt32(row.GetValue(566));
                             el.Nodes[3] = 0;
                             el.ileNodes = 3;
                         }
@@ -290,24 +290,24 @@ namespace RobotReinToScimitar.Model
                 {
                     type = app.Project.Structure.Results.Query(query, Rows);
 
-                    var isRowentry = Rows.MoveFirst(); // move to first rey
+                    var isRowentry = Rows.MoveFirst(); // move to first row
                                                        // loop through rows until all are visited 
                     while (isRowentry)
                     {
-                        var rey = Rows.CurrentRow;
+                        var row = Rows.CurrentRow;
                         var nd = new CADConstruction.ScimitarCADNode();
-                        nd.PanelNumber = rey.GetParam(RobotOM.IRobotResultParamType.I_RPT_PANEL);
-                        nd.nr = rey.GetParam(RobotOM.IRobotResultParamType.I_RPT_NODE);
+                        nd.PanelNumber = row.GetParam(RobotOM.IRobotResultParamType.I_RPT_PANEL);
+                        nd.nr = row.GetParam(RobotOM.IRobotResultParamType.I_RPT_NODE);
                         // Strains are scaled by 10000 and rounded to three decimals. For example,
                         // 0.00012345 becomes 1.235. Positions 3 and 4 go to the D fields and
                         // positions 1 and 2 to the G fields.
-                        nd.faxD = Math.Round((double)rey.GetValue(Rows.ResultIds.Get(3))*10000,3);
-                        nd.fayD = Math.Round((double)rey.GetValue(Rows.ResultIds.Get(4))*10000,3);
-                        nd.faxG = Math.Round((double)rey.GetValue(Rows.ResultIds.Get(1))*10000,3);
-                        nd.fayG = Math.Round((double)rey.GetValue(Rows.ResultIds.Get(2))*10000,3);
-                        nd.Wsp.X = (double)rey.GetValue(Rows.ResultIds.Get(5));
-                        nd.Wsp.Y = (double)rey.GetValue(Rows.ResultIds.Get(6));
-                        nd.Wsp.Z = (double)rey.GetValue(Rows.ResultIds.Get(7));
+                        nd.faxD = Math.Round((double)row.GetValue(Rows.ResultIds.Get(3))*10000,3);
+                        nd.fayD = Math.Round((double)row.GetValue(Rows.ResultIds.Get(4))*10000,3);
+                        nd.faxG = Math.Round((double)row.GetValue(Rows.ResultIds.Get(1))*10000,3);
+                        nd.fayG = Math.Round((double)row.GetValue(Rows.ResultIds.Get(2))*10000,3);
+                        nd.Wsp.X = (double)row.GetValue(Rows.ResultIds.Get(5));
+                        nd.Wsp.Y = (double)row.GetValue(Rows.ResultIds.Get(6));
+                        nd.Wsp.Z = (double)row.GetValue(Rows.ResultIds.Get(7));
                         nodes.Add(nd);
                         isRowentry = Rows.MoveNext();
                     }

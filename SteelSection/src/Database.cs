@@ -145,21 +145,21 @@ namespace SteelSection
     /// <returns>wartość logiczna, true, jeżeli nie wystąpił błąd podczas odczytu danych z bazy</returns>
     public static Boolean GetSectionsList(String table, String family, List<String> sections)
     {
-      SQLiteDataAdapter m_oDataAdapter = null;
-      DataSet m_oDataSet = null;
-      DataTable m_oDataTable = null;
+      SQLiteDataAdapter oDataAdapter = null;
+      DataSet oDataSet = null;
+      DataTable oDataTable = null;
       using SQLiteConnection oConnection = new SQLiteConnection(sConnection);
       using SQLiteCommand oCommand = oConnection.CreateCommand();
       // The family is bound as a parameter while the table is quoted, so both accept arbitrary
       // text; the NAME column must exist.
       oCommand.CommandText = "SELECT * FROM " + QuoteIdentifier(table) + " WHERE NAME=@family";
       oCommand.Parameters.AddWithValue("@family", family);
-      m_oDataAdapter = new SQLiteDataAdapter(oCommand);
-      using SQLiteCommandBuilder m_oCommandBuilder = new SQLiteCommandBuilder(m_oDataAdapter);
-      m_oDataSet = new DataSet();
-      m_oDataAdapter.Fill(m_oDataSet);
-      m_oDataTable = m_oDataSet.Tables[0];
-      foreach (DataRow dr in m_oDataTable.Rows)
+      oDataAdapter = new SQLiteDataAdapter(oCommand);
+      using SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(oDataAdapter);
+      oDataSet = new DataSet();
+      oDataAdapter.Fill(oDataSet);
+      oDataTable = oDataSet.Tables[0];
+      foreach (DataRow dr in oDataTable.Rows)
       {
         // Each returned size is the NAME_CAD column, the same key GetDT later matches against
         // StSection.Name.

@@ -347,7 +347,7 @@ namespace SteelSection
       using SQLiteCommand oCommand = oConnection.CreateCommand();
       oCommand.CommandText = "SELECT * FROM " + DataBase.QuoteIdentifier(this.table);
       m_oDataAdapter = new SQLiteDataAdapter(oCommand.CommandText, oConnection);
-      SQLiteCommandBuilder m_oCommandBuilder = new SQLiteCommandBuilder(m_oDataAdapter);
+      SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(m_oDataAdapter);
       m_oDataSet = new DataSet();
       m_oDataAdapter.Fill(m_oDataSet);
       m_oDataTable = m_oDataSet.Tables[0];

@@ -14,7 +14,7 @@ namespace SteelBlocks
             if(obj is sElement)
             {
                 sElement temp = (sElement)obj;
-                // Ordinal-insensitive culture comparison of names; a null name on this element
+                // Culture-sensitive comparison of names; a null name on this element
                 // throws.
                 return name.CompareTo(temp.name);
             }
